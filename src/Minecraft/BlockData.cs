@@ -186,8 +186,46 @@ namespace MinecraftSuperFlatEdit.Minecraft
 
         }
 
-        public static string ToMinecraftFormat(BlockList blocks,MinecraftOption option) {
-            return "TODO" ;
+        /// <summary>
+        /// レイヤーとオプションからスーパーフラットのプリセット文字列を生成
+        /// </summary>
+        /// <param name="blocks">レイヤー (先頭が一番下)</param>
+        /// <param name="option">オプション</param>
+        /// <param name="IDVer">対応バージョン</param>
+        /// <returns>プリセット文字列</returns>
+        public static string ToMinecraftFormat(BlockList blocks,MinecraftOption option, string IDVer) {
+            var inv = System.Globalization.CultureInfo.InvariantCulture;
+
+            // 表示されていてIDのあるブロックのみ
+            List<string> layers = new List<string>();
+            foreach (Block i in blocks) {
+                if (i.isShow && i.Ids.ContainsKey(IDVer)) {
+                    layers.Add(i.Count > 1 ? i.Count + "*" + i.Ids[IDVer] : i.Ids[IDVer]);
+                }
+            }
+
+            // 構造物
+            List<string> structures = new List<string>();
+            if (option.OptionVillage)
+                structures.Add(string.Format(inv, "village(size={0} distance={1})", option.OptionVillageSize, option.OptionVillageDistance));
+            if (option.OptionMineshaft)
+                structures.Add(string.Format(inv, "mineshaft(chance={0})", option.OptionMineshaftChance));
+            if (option.OptionStronghold)
+                structures.Add(string.Format(inv, "stronghold(distance={0} count={1} spread={2})", option.OptionStrongholdDistance, option.OptionStrongholdCount, option.OptionStrongholdSpread));
+            if (option.OptionBiome_1)
+                structures.Add(string.Format(inv, "biome_1(distance={0})", option.OptionBiome_1Distance));
+            if (option.OptionDungeon)
+                structures.Add("dungeon");
+            if (option.OptionDecoration)
+                structures.Add("decoration");
+            if (option.OptionLake)
+                structures.Add("lake");
+            if (option.OptionLava_Lake)
+                structures.Add("lava_lake");
+            if (option.OptionOceanmonument)
+                structures.Add(string.Format(inv, "oceanmonument(spacing={0} separation={1})", option.OptionOceanmonumentSpacing, option.OptionOceanmonumentSeparation));
+
+            return string.Format(inv, "{0};{1};{2};{3}", option.OptionVersion, string.Join(",", layers), option.OptionBiome, string.Join(",", structures));
         }
 
         /// <summary>
