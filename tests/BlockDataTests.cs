@@ -2,6 +2,8 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
 using MinecraftSuperFlatEdit.Minecraft;
@@ -41,12 +43,18 @@ namespace MinecraftSuperFlatEdit.Tests
             // 名前でもそのバージョンのIDでも同じブロック
             Assert.Same(BlockInfo.GetBlockInstance("Stone", "Var1_8"), BlockInfo.GetBlockInstance("minecraft:stone", "Var1_8"));
             Assert.Null(BlockInfo.GetBlockInstance("1", "Var1_8"));
+
+            // 個数のあるブロックのみ
+            var active = BlockInfo.GetListviewItems(new BlockList { Layer("Dirt", 0), Layer("Stone", 2) }, "Var1_7", ShowType.ActiveItem);
+            Assert.Equal(new[] { "Stone" }, active.Select(i => i.Text));
         }
 
         [Fact]
         public void TextTableTakesVersionFromDialog()
         {
-            string path = Path.GetTempFileName();
+            // 作業フォルダになく実行ファイルのフォルダにある表を名前だけで開く
+            string name = Guid.NewGuid() + ".txt";
+            string path = Path.Combine(Application.StartupPath, name);
             File.WriteAllText(path, "// コメント\nWool=35\nStone=1\n");
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
@@ -61,7 +69,7 @@ namespace MinecraftSuperFlatEdit.Tests
             timer.Start();
             try
             {
-                Assert.True(BlockInfo.Load(path));
+                Assert.True(BlockInfo.Load(name));
             }
             finally
             {
@@ -74,20 +82,33 @@ namespace MinecraftSuperFlatEdit.Tests
         }
 
         [Fact]
-        public void MissingTableIsReported()
+        public void MissingOrBadTableIsReported()
         {
             BlockInfo.LoadError error = null;
             EventHandler<BlockInfo.LoadError> handler = (s, e) => error = e;
             BlockInfo.BlockLoadError += handler;
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
             try
             {
                 Assert.False(BlockInfo.Load("nothing-here.txt"));
+                Assert.Equal("ファイルが存在しません", error.ErrorMessage);
+
+                // 読めない XML と MinecrftBlocks のない XML は失敗として知らせ、今の表を残す
+                BlockInfo.Load(Shipped("Blocks.xml"));
+                foreach (string xml in new[] { "<Blocks><MinecrftBlocks>", "<Blocks><Other /></Blocks>" })
+                {
+                    error = null;
+                    File.WriteAllText(path, xml);
+                    Assert.False(BlockInfo.Load(path));
+                    Assert.Equal(path, error.FileName);
+                }
+                Assert.Equal(12, BlockInfo.Blocks.Count);
             }
             finally
             {
                 BlockInfo.BlockLoadError -= handler;
+                File.Delete(path);
             }
-            Assert.Equal("ファイルが存在しません", error.ErrorMessage);
         }
 
         [Fact]
@@ -114,6 +135,11 @@ namespace MinecraftSuperFlatEdit.Tests
                 Assert.Equal("3;2*minecraft:stone;4;village(size=1 distance=32)",
                              BlockInfo.ToMinecraftFormat(loaded.Blocks, loaded.Option, "Var1_8"));
                 Assert.Equal(2, loaded.Blocks.Count);
+
+                // レイヤーの型でないものは復帰しない
+                using (FileStream fs = File.Create(path))
+                    new BinaryFormatter().Serialize(fs, new System.Collections.ArrayList());
+                Assert.Throws<SerializationException>(() => new BlockInfoSave().Load(path));
             }
             finally
             {

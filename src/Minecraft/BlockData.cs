@@ -65,8 +65,13 @@ namespace MinecraftSuperFlatEdit.Minecraft
         public static bool Load(string path)
         {
             if (path.EndsWith("xml")) {
-                LoadXml(path);
-                return true;
+                if (LoadXml(path))
+                    return true;
+                if (BlockLoadError != null)
+                {
+                    BlockLoadError(null, new LoadError("ブロック情報を読み込めません。", path));
+                }
+                return false;
             }
             // コレクションクリア
             Blocks = new BlockList();
@@ -77,17 +82,16 @@ namespace MinecraftSuperFlatEdit.Minecraft
                 if (!File.Exists(path))
                 {
                     path = Path.Combine(Application.StartupPath, path);
-                    throw new System.ApplicationException("ファイルが存在しません");
                 }
                 if (!File.Exists(path))
-                    return false;
+                    throw new System.ApplicationException("ファイルが存在しません");
 
                 // ストリームリーダー
                 using (StreamReader sr = new StreamReader(path, Encoding.Default))
                 {
                     // 読み込んだ情報が過大な場合例外を投げる
                     FileInfo fi = new FileInfo(path);
-                    if (fi.Length >= 256 * 1024)
+                    if (fi.Length > 256 * 1024)
                     {
                         throw new FileLoadException("ファイルサイズが許容値256KBを超えています。");
                     }
@@ -162,10 +166,13 @@ namespace MinecraftSuperFlatEdit.Minecraft
                 return false;
             }
 
+            var root = doc.DocumentElement["MinecrftBlocks"];
+            if (root == null)
+                return false;
+
             Blocks = new BlockList();
             Blocks.Clear();
 
-            var root = doc.DocumentElement["MinecrftBlocks"];
             foreach (XmlElement node in root) {
                 Block item = new Block();
                 item.Name = node["Name"]["Value"].InnerText;
@@ -254,7 +261,7 @@ namespace MinecraftSuperFlatEdit.Minecraft
                 if ((show == ShowType.ChecksItem) && !i.isShow)
                     continue;
 
-                if ((show == ShowType.ActiveItem) && (i.Count >= 1))
+                if ((show == ShowType.ActiveItem) && (i.Count < 1))
                     continue;
 
                 // ListViewitemの作成
@@ -425,6 +432,7 @@ namespace MinecraftSuperFlatEdit.Minecraft
             BlockInfoSave TmpSaveClass = new BlockInfoSave();
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter
             = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            formatter.Binder = new LayerBinder();
             using (System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open))
             {
                 TmpSaveClass = (BlockInfoSave)formatter.Deserialize(fs);
@@ -432,6 +440,25 @@ namespace MinecraftSuperFlatEdit.Minecraft
 
             Option = TmpSaveClass.Option;
             Blocks = TmpSaveClass.Blocks;
+        }
+
+        /// <summary>
+        /// レイヤーファイルに保存される型のみ復帰を許可する
+        /// </summary>
+        private class LayerBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            static readonly Type[] allowed = {
+                typeof(BlockInfoSave), typeof(BlockList), typeof(Block), typeof(MinecraftOption),
+                typeof(Dictionary<string, string>), typeof(KeyValuePair<string, string>), EqualityComparer<string>.Default.GetType(),
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (Array.IndexOf(allowed, type) < 0)
+                    throw new System.Runtime.Serialization.SerializationException("レイヤーファイルに不明な型があります: " + typeName);
+                return type;
+            }
         }
     }
 
