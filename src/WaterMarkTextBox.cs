@@ -20,7 +20,7 @@ namespace MinecraftSuperFlatEdit
             set { this._helpText = value; this.UpdateText(this.Focused); }
         }
 
-        private Color _helpColor;
+        private Color _helpColor = Color.LightGray;
         /// <summary>
         /// ウォーターマークの文字色
         /// </summary>
@@ -40,11 +40,12 @@ namespace MinecraftSuperFlatEdit
         /// </summary>
         public string InputText
         {
-            get { return this._inputText; }
+            // フォーカス中は入力がまだ _inputText に保存されていないので Text を返す
+            get { return this.Focused ? this.Text : this._inputText; }
             set { this._inputText = value; this.UpdateText(this.Focused); }
         }
 
-        private Color _inputColor;
+        private Color _inputColor = SystemColors.WindowText;
         /// <summary>
         /// 入力中の文字色
         /// </summary>
@@ -60,11 +61,6 @@ namespace MinecraftSuperFlatEdit
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
-
-            // Defaults are set here and override any colour assigned before the handle exists, so
-            // HelpColor and InputColor should be set after creation.
-            this._helpColor = Color.LightGray;
-            this._inputColor = SystemColors.WindowText;
 
             this.UpdateText(this.Focused);
         }

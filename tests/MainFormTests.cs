@@ -54,6 +54,13 @@ namespace MinecraftSuperFlatEdit.Tests
                 Assert.Equal(2, layers.Items.Count);
                 layers.Items[0].Checked = false;
                 Assert.Equal("3;2*3;4;", Find<TextBox>(form, "resultTextBox").Text);
+
+                // 入力欄にフォーカスがあるまま追加しても入力中の名前を使う
+                var box = Find<WaterMarkTextBox>(form, "blockTextBox");
+                box.Focus();
+                box.Text = "Stone";
+                add.PerformClick();
+                Assert.Equal("3;2*3,1;4;", Find<TextBox>(form, "resultTextBox").Text);
                 form.Close();
             }
         }
