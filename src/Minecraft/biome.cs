@@ -63,20 +63,21 @@ namespace MinecraftSuperFlatEdit.Minecraft
             }
 
             biomes.Clear();
-            StreamReader sr = new StreamReader(searchname, Encoding.Default);
-            
-            string line = string.Empty;
-            while (sr.Peek() >= 0)
+            using (StreamReader sr = new StreamReader(searchname, Encoding.Default))
             {
-                line = sr.ReadLine();
-                if (!line.StartsWith("//") && line.IndexOf('=') != -1)
+                string line = string.Empty;
+                while (sr.Peek() >= 0)
                 {
-                    string[] t = line.Split('=');
-                    // $の文字数を数える
-                    int other = t[1].Length - t[1].Replace("$", "").Length;
-                    // $は表示に不要なので排除
-                    item i = new item(t[0], t[1].Replace("$", ""), other);
-                    biomes.Add(i);
+                    line = sr.ReadLine();
+                    if (!line.StartsWith("//") && line.IndexOf('=') != -1)
+                    {
+                        string[] t = line.Split('=');
+                        // $の文字数を数える
+                        int other = t[1].Length - t[1].Replace("$", "").Length;
+                        // $は表示に不要なので排除
+                        item i = new item(t[0], t[1].Replace("$", ""), other);
+                        biomes.Add(i);
+                    }
                 }
             }
             return true;
