@@ -22,9 +22,8 @@ namespace MinecraftSuperFlatEdit.Minecraft
         {
             // 一時ファイルパスを取得する 
             string tmpFilePath = Path.GetTempFileName();
-            // The resource is written with Shift_JIS but read back with Encoding.Default. The two
-            // only agree when the system code page is Shift_JIS.
-            using (StreamWriter sw = new StreamWriter(tmpFilePath, true, Encoding.GetEncoding("Shift_Jis")))
+            // BOM付きUTF-8で書くので、Encoding.Default で読む側も BOM から UTF-8 と判別する
+            using (StreamWriter sw = new StreamWriter(tmpFilePath, true, Encoding.UTF8))
             {
                 sw.WriteLine("//tempファイル 削除OK");
                 sw.WriteLine(MinecraftSuperFlatEdit.Properties.Resources.Blocks);
@@ -59,8 +58,8 @@ namespace MinecraftSuperFlatEdit.Minecraft
                     FileInfo obj = new FileInfo(fileName);
                     long fsize   = obj.Length;
                     // The limit is 128 KB, which is 131072 bytes. A file of exactly 131072 bytes
-                    // is already rejected.
-                    if (fsize >= 131072L)   // ブロックファイルの最大サイズは128KB
+                    // is still accepted.
+                    if (fsize > 131072L)   // ブロックファイルの最大サイズは128KB
                         throw new FileLoadException("ファイルサイズが許容値128KBを超えています。");
 
                     while (sr.Peek() >= 0)
@@ -189,7 +188,7 @@ namespace MinecraftSuperFlatEdit.Minecraft
             foreach (KeyValuePair<string, string> v in BlockData)
             {
                 // 任意の文字数を超える場合は整形
-                string key  = (v.Key.Length <= 258) ? v.Key : v.Key.Substring(0, 255);
+                string key  = (v.Key.Length <= 255) ? v.Key : v.Key.Substring(0, 255);
 
                 ListViewItem obj = new ListViewItem(key);
                 // With NoPrefixs set, every "minecraft:" in the ID is removed, e.g.
