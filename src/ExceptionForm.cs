@@ -38,7 +38,7 @@ namespace MinecraftSuperFlatEdit
                 }
                 addAppInfo();
             }
-            catch (Exception ex2)
+            catch (Exception)
             {
             }
         }
@@ -52,20 +52,21 @@ namespace MinecraftSuperFlatEdit
             InitializeComponent();
             try
             {
-                textBox1.Text = ((Exception)e.ExceptionObject).Message;
-                textBox2.Text = "UnhandledException : " + ((Exception)e.ExceptionObject).GetType().FullName + "\r\n";
-                textBox2.Text += "TargetSite.Name : " + ((Exception)e.ExceptionObject).TargetSite.Name + "\r\n";
-                textBox2.Text += "StackTrace : " + ((Exception)e.ExceptionObject).StackTrace + "\r\n";
-                if (((Exception)e.ExceptionObject).InnerException != null)
+                Exception ex = (Exception)e.ExceptionObject;
+                textBox1.Text = ex.Message;
+                textBox2.Text = "UnhandledException : " + ex.GetType().FullName + "\r\n";
+                textBox2.Text += "TargetSite.Name : " + ex.TargetSite.Name + "\r\n";
+                textBox2.Text += "StackTrace : " + ex.StackTrace + "\r\n";
+                if (ex.InnerException != null)
                 {
-                    textBox2.Text += "[InnerException] \r\n" + ((Exception)e.ExceptionObject).InnerException.GetType().FullName + "\r\n";
-                    textBox2.Text += "InnerException.Message : " + ((Exception)e.ExceptionObject).InnerException.Message + "\r\n";
-                    textBox2.Text += "InnerException.TargetSite : " + ((Exception)e.ExceptionObject).InnerException.TargetSite + "\r\n";
-                    textBox2.Text += "InnerException.StackTrace : " + ((Exception)e.ExceptionObject).InnerException.StackTrace + "\r\n";
+                    textBox2.Text += "[InnerException] \r\n" + ex.InnerException.GetType().FullName + "\r\n";
+                    textBox2.Text += "InnerException.Message : " + ex.InnerException.Message + "\r\n";
+                    textBox2.Text += "InnerException.TargetSite : " + ex.InnerException.TargetSite + "\r\n";
+                    textBox2.Text += "InnerException.StackTrace : " + ex.InnerException.StackTrace + "\r\n";
                 }
                 addAppInfo();
             }
-            catch(Exception ex2)
+            catch (Exception)
             {
 
             }
@@ -89,7 +90,7 @@ namespace MinecraftSuperFlatEdit
                 textBox2.Text += "my_ver : " + my_ver.ToString(4) + "\r\n";
                 textBox2.Text += "CLR_ver : " + my_assembly.ImageRuntimeVersion + "\r\n";
             }
-            catch(Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -111,7 +112,7 @@ namespace MinecraftSuperFlatEdit
                 // it being locked by another process, is ignored.
                 Clipboard.SetText(textBox1.Text + "\r\n\r\n[Info]\r\n" + textBox2.Text);
             }
-            catch (Exception ex2)
+            catch (Exception)
             {
             }
         }
@@ -126,7 +127,7 @@ namespace MinecraftSuperFlatEdit
                 "情報", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Process.Start("http://support.example/inquiry.html");
             }
-            catch (Exception ex2)
+            catch (Exception)
             {
             }
         }
