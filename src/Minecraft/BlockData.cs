@@ -38,9 +38,7 @@ namespace MinecraftSuperFlatEdit.Minecraft
         public int AddId { get; set; }
         public Block Clone()
         {
-            Block info = (Block)this.MemberwiseClone();
-
-            return info;
+            return (Block)this.MemberwiseClone();
         }
     }
 
@@ -251,11 +249,11 @@ namespace MinecraftSuperFlatEdit.Minecraft
             from.Grouping();
 
             // 変換
-            Block[] Blocks = from.ToArray();
+            Block[] blocks = from.ToArray();
             List<ListViewItem> l = new List<ListViewItem>();
 
             // Blocksを Listviewに追加していく
-            foreach (Block i in Blocks)
+            foreach (Block i in blocks)
             {
                 // フィルター
                 if ((show == ShowType.ChecksItem) && !i.isShow)
@@ -331,9 +329,9 @@ namespace MinecraftSuperFlatEdit.Minecraft
         /// 指定のブロック名からインスタンスを取得する
         /// </summary>
         /// <param name="BlockName">ブロック名</param>
-        /// <param name="Ids">ブロックID</param>
+        /// <param name="IDVer">対応バージョン</param>
         /// <returns>ブロックのインスタンス</returns>
-        public static Block GetBlockInstance(string BlockName, string Ids)
+        public static Block GetBlockInstance(string BlockName, string IDVer)
         {
             foreach (Block i in Blocks.ToArray())
             {
@@ -341,7 +339,7 @@ namespace MinecraftSuperFlatEdit.Minecraft
                 {
                     return i;
                 }
-                else if (i.Ids.ContainsKey(Ids) && i.Ids[Ids] == BlockName)
+                else if (i.Ids.ContainsKey(IDVer) && i.Ids[IDVer] == BlockName)
                 {
                     return i;
                 }
@@ -429,7 +427,7 @@ namespace MinecraftSuperFlatEdit.Minecraft
         /// <param name="path"></param>
         public void Load(string path)
         {
-            BlockInfoSave TmpSaveClass = new BlockInfoSave();
+            BlockInfoSave TmpSaveClass;
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter
             = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             formatter.Binder = new LayerBinder();
